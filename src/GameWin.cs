@@ -108,6 +108,9 @@ public class GameWin : MonoBehaviour
         // Retry is slightly wider than tall: on 1280 wide, about 150 by 122 pixels.
         retryBtn.pixelInset = new Rect(0, 0, (Screen.width / 8.5f), (Screen.width / 10.5f));
 
+        nextLevelBtn = GameObject.Find("NextLevelBtn").guiTexture;
+        fbBtn = GameObject.Find("FbBtn").guiTexture;
+
 
         // Backdrop and board fade and scale first (0.1 s delay, 0.8 s long); content slides in
         // from 0.5 s and the buttons from 0.8 to 1.1 s, so they arrive after the board.

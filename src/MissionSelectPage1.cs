@@ -81,6 +81,7 @@ public class MissionSelectPage1 : MonoBehaviour
 						if(i <= PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions))
 						{
 							Loading.levelName = "level" + i;
+							Status.currentlevel = i;
 							Application.LoadLevel("Loading");
 						}
 					

@@ -68,6 +68,7 @@ public class StorePage : MonoBehaviour {
 			PlayerPrefs.SetInt("bow4buy",1);
 			PlayerPrefs.SetInt("bow5buy",1);
 			PlayerPrefs.SetInt("bow6buy",1);
+			PlayerPrefs.SetInt(GameEnums.unlockdGuns,5);
 		}	
 		checkLocks();
 
@@ -107,6 +108,7 @@ public class StorePage : MonoBehaviour {
 				PlayerPrefs.SetInt("bow4buy",1);
 				PlayerPrefs.SetInt("bow5buy",1);
 				PlayerPrefs.SetInt("bow6buy",1);
+				PlayerPrefs.SetInt(GameEnums.unlockdGuns,5);
 			}	
 		
 		}

@@ -131,6 +131,7 @@ public class UpgradePage : MonoBehaviour {
 		_ScrollPrewBtnPos = ScrollPrewBtn.transform.position;
 		guiControl.buttoncalculations(ScrollPrewBtn.gameObject.guiTexture.pixelInset.width,ScrollPrewBtn.gameObject.guiTexture.pixelInset.height,1280f,480f);
 		ScrollPrewBtn.pixelInset = new Rect(0f,0f,Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
+		ScrollPrewBtn.gameObject.SetActive(false);
 		
 		
 		
