@@ -12,7 +12,7 @@ string line;
 while ((line = Console.ReadLine()) != null)
 {
     string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    FieldInfo field = words.Length == 3 ? typeof(Status).GetField(words[1]) : null;
+    FieldInfo field = words.Length == 3 ? typeof(Status).GetField(words[1], BindingFlags.Static | BindingFlags.Public) : null;
     int value;
     if (words.Length == 2 && words[0] == "click")
     {
