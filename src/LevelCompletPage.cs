@@ -74,7 +74,7 @@ public class LevelCompletPage : MonoBehaviour
                 {
                     // Subtracts 1 to undo the increment in Start, e.g. after clearing level 5
                     // currentlevel is 6 and this reloads level5.
-                    Loading.levelName = "level" + (Status.currentlevel - 1);
+                    Loading.levelName = "level" + (--Status.currentlevel);
 
                     Application.LoadLevel("Loading");
 

@@ -70,8 +70,7 @@ public class MissionSelectPage1 : MonoBehaviour
             RaycastHit hit;
             if (Physics.Raycast(ray ,out hit))
             {
-                // Only level1 to level10 can be opened here, though the grid lays out 12.
-                for (int i = 1; i <= 10 ; i++)
+                for (int i = 1; i <= totalMissions ; i++)
                 {
                     
                     if (hit.transform.name == "level" + i)

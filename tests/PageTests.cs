@@ -129,6 +129,12 @@ public class PageTests
         Assert.Equal("Loading", Application.loadedLevelName);
         Assert.Equal("level2", Loading.levelName);
         Assert.Equal(2, Status.currentlevel);
+
+        PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions, 12);
+        Open("MissionSelectPage");
+        Player.Run(2);
+        Click("level12", 0.1f);
+        Assert.Equal("level12", Loading.levelName);
     }
 
     [Fact]
@@ -176,6 +182,10 @@ public class PageTests
         Assert.Equal("Loading", Application.loadedLevelName);
         Player.Run(2.1f);
         Assert.Equal("level3", Application.loadedLevelName);
+        Status.zombieCount = 5;
+        Player.Run(2.1f);
+        Assert.Equal("LevelCompletePage", Application.loadedLevelName);
+        Assert.Equal(4, Missions);
 
         Open("LevelCompletePage");
         Player.Run(1.5f);
