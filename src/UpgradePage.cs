@@ -237,8 +237,8 @@ public class UpgradePage : MonoBehaviour {
 		}
 		
 		
-		Rect SPRewRect =ScrollPrewBtn.GetScreenRect();
-		if(SPRewRect.Contains (position) && ScrollPrewBtn.gameObject.activeInHierarchy)
+		Rect scrollPrewRect =ScrollPrewBtn.GetScreenRect();
+		if(scrollPrewRect.Contains (position) && ScrollPrewBtn.gameObject.activeInHierarchy)
 		{
 			clickCount++;
 			ScrollNextBtn.gameObject.SetActive(true);
@@ -262,8 +262,8 @@ public class UpgradePage : MonoBehaviour {
 				}
 			}
 		}
-		Rect SNRewRect =ScrollNextBtn.GetScreenRect();	
-		if(SNRewRect.Contains (position) && ScrollNextBtn.gameObject.activeInHierarchy)	
+		Rect scrollNextRect =ScrollNextBtn.GetScreenRect();	
+		if(scrollNextRect.Contains (position) && ScrollNextBtn.gameObject.activeInHierarchy)	
 		{
 			clickCount--;
 			if(clickCount < (totalGuns -1))
