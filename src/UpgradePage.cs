@@ -36,7 +36,7 @@ public class UpgradePage : MonoBehaviour {
 	
 	Vector3 _noAdsBuyPos = new Vector3(0.3f,0.16f,7f);
 	Vector3 _uLockBuyPos = new Vector3(0.522f,0.16f,7f);
-	 Vector3 _homePos =	new Vector3(0f,0.9f,5f);
+	 Vector3 _ugTitlePos =	new Vector3(0f,0.9f,5f);
 	 Vector3 _boardPos = new Vector3(0.2f,0.2f,1f);
 	int totalGuns = 5;
 	
@@ -109,8 +109,8 @@ public class UpgradePage : MonoBehaviour {
 		nextBtn.pixelInset = new Rect(0f,0f,Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 		ugtitle = GameObject.Find("UGTitle").guiTexture;
-		_homePos = ugtitle.transform.position;
-		ugtitle.transform.position=new Vector3(_homePos.x,_homePos.y+1f,_homePos.z);
+		_ugTitlePos = ugtitle.transform.position;
+		ugtitle.transform.position=new Vector3(_ugTitlePos.x,_ugTitlePos.y+1f,_ugTitlePos.z);
 		guiControl.buttoncalculations(ugtitle.gameObject.guiTexture.pixelInset.width,ugtitle.gameObject.guiTexture.pixelInset.height,1280f,480f);
 		ugtitle.pixelInset = new Rect(0f,0f,Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
@@ -138,7 +138,7 @@ public class UpgradePage : MonoBehaviour {
 		//itween animations....
 		
 		iTween.MoveTo(title.gameObject,iTween.Hash("x",_titlePos.x,"y",_titlePos.y,"time",0.4,"delay",0.5,"esetype","easeOutQuint"));
-		iTween.MoveTo(ugtitle.gameObject,iTween.Hash("x",_homePos.x,"y",_homePos.y,"time",0.4,"delay",1,"esetype","easeOutQuint"));
+		iTween.MoveTo(ugtitle.gameObject,iTween.Hash("x",_ugTitlePos.x,"y",_ugTitlePos.y,"time",0.4,"delay",1,"esetype","easeOutQuint"));
 		iTween.MoveTo(moregameBtn.gameObject,iTween.Hash("x",_morePos.x,"y",_morePos.y,"time",0.4,"delay",1.2,"esetype","easeOutQuint"));
 		iTween.MoveTo(backBtn.gameObject,iTween.Hash("x",_backPos.x,"y",_backPos.y,"time",0.4,"delay",1.2,"esetype","easeOutQuint"));
 		iTween.MoveTo(nextBtn.gameObject,iTween.Hash("x",_nextBtnPos.x,"y",_nextBtnPos.y,"time",0.4,"delay",0.8f,"esetype","easeOutQuint"));
